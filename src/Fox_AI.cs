@@ -43,6 +43,31 @@ public virtual void Start (){
 		
 	}
 
+	/// <summary>
+	/// Near the paused tour the fox jumps once; when the jump has ended following, it howls once;
+	/// then it goes back to start_pos at speed and stops within stay_Dist of it.
+	/// </summary>
+	public virtual void Update (){
+		if (PlayerPrefs.GetInt ("Mission") == 1)
+			paused = waypoint.paused;
+		float distance = Vector3.Distance ( gameObject.transform.position, player.transform.position );
+		if (!( distance > range ) && paused && can_follow && !moving) {
+			moving = true;
+			StartCoroutine ( jump () );
+		}
+		else if (!can_follow && !once) {
+			once = true;
+			StartCoroutine ( howl () );
+		}
+		if (move_back) {
+			gameObject.transform.LookAt ( start_pos );
+			if (Vector3.Distance ( gameObject.transform.position, start_pos.position ) > stay_Dist)
+				gameObject.transform.position = gameObject.transform.position + transform.forward * Time.deltaTime * speed;
+			else
+				move_back = false;
+		}
+	}
+
 	public  IEnumerator jump (){
 		 gameObject.transform.LookAt ( jump_position );
 		 gameObject.transform.position = ( ( Transform) jump_position.transform).position;
