@@ -60,7 +60,8 @@ public class Animal_AI : MonoBehaviour
                 // Exact names are matched with Equals; Giraffe, Gazelle and Boar are matched by
                 // name part. Any other animal plays no sound here.
                 if (((UnityEngine.Object)this.gameObject).name.Equals("STANDARD_WOLF") || ((UnityEngine.Object)this.gameObject).name.Equals("RHINOCEROS") || (((UnityEngine.Object)this.gameObject).name.Equals("FOX") || ((UnityEngine.Object)this.gameObject).name.Equals("ZEBRA")) || (((UnityEngine.Object)this.gameObject).name.Equals("STAG") || ((UnityEngine.Object)this.gameObject).name.Equals("BEAR") || (((UnityEngine.Object)this.gameObject).name.Contains("Giraffe") || ((UnityEngine.Object)this.gameObject).name.Contains("Gazelle"))) || ((UnityEngine.Object)this.gameObject).name.Contains("Boar"))
-                    this.myaudio.Play();
+                    if (!this.myaudio.isPlaying)
+                        this.myaudio.Play();
             }
             else if ((double)num >= (double)this.dist_max + 15.0)
             {

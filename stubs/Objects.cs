@@ -155,6 +155,7 @@ namespace UnityEngine
                 if (this.on == value)
                     return;
                 this.on = value;
+                Host.Log(this.name + " " + this.GetType().Name + (value ? " on" : " off"));
                 if (value && this.awake && this.gameObject.active)
                     this.Message("OnEnable", null);
             }
