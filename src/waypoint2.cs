@@ -5,7 +5,7 @@ public class waypoint2 : MonoBehaviour
 {
     public Transform[] waypoints;
     public float speed;
-    public int current;
+    private int current;
 
     public virtual void Update()
     {

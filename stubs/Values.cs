@@ -62,19 +62,18 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion();
     }
 
-    // Translation and scale; the rotation is always Quaternion.identity.
+    // The x and y of its scale and translation, all that GUI reads; the rotation is always
+    // Quaternion.identity.
     public struct Matrix4x4
     {
         public float m00;
         public float m11;
-        public float m22;
         public float m03;
         public float m13;
-        public float m23;
 
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {
-            return new Matrix4x4 { m00 = s.x, m11 = s.y, m22 = s.z, m03 = pos.x, m13 = pos.y, m23 = pos.z };
+            return new Matrix4x4 { m00 = s.x, m11 = s.y, m03 = pos.x, m13 = pos.y };
         }
     }
 

@@ -24,14 +24,21 @@ public class TourTests : SceneTest
         Assert.Equal(90f, player.transform.eulerAngles.y, 3);
     }
 
+    // Mission 1, a checkpoint for the boar at z 20 that holds the tour for 3 s.
+    private static waypoint_player DriveFourSecondsTowardTheBoar(int mod, string player)
+    {
+        PlayerPrefs.SetInt("Mod", mod);
+        PlayerPrefs.SetInt("Mission", 1);
+        waypoint_player drive = Scenes.Player(player, 4f, Scenes.Path(Point(0f, 0f), Point(0f, 40f)));
+        Scenes.Check(11, Point(0f, 20f), 3f);
+        Host.Run(4f);
+        return drive;
+    }
+
     [Fact]
     public void CheckpointShowsTheInfoPausesTheTourAndPlaysTheBoarWhenTheJeepEnters()
     {
-        PlayerPrefs.SetInt("Mod", 1);
-        PlayerPrefs.SetInt("Mission", 1);
-        waypoint_player jeep = Scenes.Player("landrover_01_veh_env2", 4f, Scenes.Path(Point(0f, 0f), Point(0f, 40f)));
-        Scenes.Check(11, Point(0f, 20f), 3f);
-        Host.Run(4f);
+        waypoint_player jeep = DriveFourSecondsTowardTheBoar(1, "landrover_01_veh_env2");
         Assert.True(jeep.paused);
         Assert.InRange(jeep.transform.position.z, 15f, 15.2f);
         Assert.NotNull(GameObject.Find("Info_Boar"));
@@ -48,10 +55,11 @@ public class TourTests : SceneTest
     [Fact]
     public void GiraffeSoundsSixSecondsAfterTheJeepEntersAndSheepAtOnce()
     {
+        PlayerPrefs.SetInt("Mod", 1);
         Scenes.Check(8, Point(0f, 0f), 3f);
         Scenes.Check(12, Point(100f, 0f), 3f);
         StandingPlayer("landrover_01_veh_env2", Point(0f, 10f));
-        GameObject sheepJeep = Scenes.Make("landrover_01_veh_env2 (1)", Point(100f, 0f), 1f);
+        Scenes.Make("landrover_01_veh_env2 (1)", Point(100f, 0f), 1f);
         Host.Run(0.5f);
         Assert.Contains("SheepAudio sounds sheep", Host.log);
         GameObject.FindWithTag("Player").transform.position = Point(0f, 1f);
@@ -64,11 +72,7 @@ public class TourTests : SceneTest
     [Fact]
     public void OnTheWalkingTourTheCheckpointNeitherShowsNorPauses()
     {
-        PlayerPrefs.SetInt("Mod", 0);
-        PlayerPrefs.SetInt("Mission", 1);
-        waypoint_player walker = Scenes.Player("Player", 4f, Scenes.Path(Point(0f, 0f), Point(0f, 40f)));
-        Scenes.Check(11, Point(0f, 20f), 3f);
-        Host.Run(6f);
+        waypoint_player walker = DriveFourSecondsTowardTheBoar(0, "Player");
         Assert.False(walker.paused);
         Assert.Null(GameObject.Find("Info_Boar"));
     }
