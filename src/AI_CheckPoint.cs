@@ -24,7 +24,10 @@ public class AI_CheckPoint : MonoBehaviour
         }
         this.can_follow = true;
         this.player = GameObject.FindWithTag("Player");
-        this.waypoint = (waypoint_player)GameObject.FindWithTag("Player").GetComponent(typeof(waypoint_player));
+        if (this.player)
+        {
+            this.waypoint = (waypoint_player)GameObject.FindWithTag("Player").GetComponent(typeof(waypoint_player));
+        }
         // Mod 0 disables this component, so Update never runs. Mod 1 enables it. Any other value
         // leaves the enabled state unchanged.
         if (PlayerPrefs.GetInt("Mod", 0) == 0)
@@ -46,7 +49,10 @@ public class AI_CheckPoint : MonoBehaviour
         if (!this.player)
         {
             this.player = GameObject.FindWithTag("Player");
-            this.waypoint = (waypoint_player)this.player.GetComponent(typeof(waypoint_player));
+            if (this.player)
+            {
+                this.waypoint = (waypoint_player)this.player.GetComponent(typeof(waypoint_player));
+            }
         }
         else
         {
@@ -261,6 +267,7 @@ public class AI_CheckPoint : MonoBehaviour
     public virtual void reset_script()
     {
         this.can_follow = true;
+        this.once = false;
         // These two exact names only raise Look_Around. animal_ai is not re-enabled in this
         // branch.
         if (this.gameObject.name.Equals("RHINOCEROS") || this.gameObject.name.Equals("ELEPHANT"))

@@ -29,7 +29,8 @@ public virtual void Start (){
 		can_follow = true;
 	
 		player = GameObject.FindWithTag("Player");
-		waypoint = (waypoint_player) GameObject.FindWithTag("Player").GetComponent ( "waypoint_player" );
+		if (player)
+			waypoint = (waypoint_player) GameObject.FindWithTag("Player").GetComponent ( "waypoint_player" );
 		
 		anim_ = (Animation) transform.GetComponent ( "Animation" );
 		// Jump and howl play once. The coroutines' timing relies on the clips ending rather than

@@ -156,6 +156,30 @@ public class TourTests : SceneTest
         Assert.False(roam.enabled);
         Host.Run(3.2f);
         Assert.True(roam.enabled);
+        // A second approach at the next stop also ends in roaming.
+        player.transform.position = Scenes.At(0f, -10f);
+        player.gameObject.SendMessage("pause");
+        Host.Run(3f);
+        Assert.False(roam.enabled);
+        player.gameObject.SendMessage("resume");
+        Host.Run(7.1f);
+        Assert.True(roam.enabled);
+    }
+
+    [Fact]
+    public void AnimalFindsAPlayerThatComesAfterItStarts()
+    {
+        PlayerPrefs.SetInt("Mod", 1);
+        PlayerPrefs.SetInt("Mission", 1);
+        Scenes.Ground();
+        GameObject zebra = Scenes.Animal("ZEBRA", Scenes.At(0f, 15f), 0f);
+        Animal_AI roam = Scenes.Roam(zebra, 1f, 0f);
+        Scenes.Approach(zebra, 20f, 3f, 6f);
+        Host.Run(1f);
+        StandingPlayer("Player", Scenes.At(0f, 0f)).gameObject.SendMessage("pause");
+        Host.Run(9.5f);
+        Assert.False(roam.enabled);
+        Assert.InRange(zebra.transform.position.z, 2.5f, 3.1f);
     }
 
     [Fact]
@@ -173,7 +197,8 @@ public class TourTests : SceneTest
         Assert.Equal(15f, zebra.transform.position.z);
         PlayerPrefs.SetInt("Mission", 0);
         Host.Run(9.5f);
-        Assert.False(roam.enabled);
+        // Roaming may already be back on by now: the wait after arrival is 4 to 7 s.
+        Assert.Contains("ZEBRA Animal_AI off", Host.log);
         Assert.InRange(zebra.transform.position.z, 2.5f, 3.1f);
     }
 
