@@ -26,7 +26,7 @@ public class AI_CheckPoint : MonoBehaviour
         this.player = GameObject.FindWithTag("Player");
         if (this.player)
         {
-            this.waypoint = (waypoint_player)GameObject.FindWithTag("Player").GetComponent(typeof(waypoint_player));
+            this.waypoint = (waypoint_player)this.player.GetComponent(typeof(waypoint_player));
         }
         // Mod 0 disables this component, so Update never runs. Mod 1 enables it. Any other value
         // leaves the enabled state unchanged.

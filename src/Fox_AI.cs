@@ -30,7 +30,7 @@ public virtual void Start (){
 	
 		player = GameObject.FindWithTag("Player");
 		if (player)
-			waypoint = (waypoint_player) GameObject.FindWithTag("Player").GetComponent ( "waypoint_player" );
+			waypoint = (waypoint_player) player.GetComponent ( "waypoint_player" );
 		
 		anim_ = (Animation) transform.GetComponent ( "Animation" );
 		// Jump and howl play once. The coroutines' timing relies on the clips ending rather than
