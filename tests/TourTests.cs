@@ -132,16 +132,24 @@ public class TourTests : SceneTest
         Assert.Equal(0f, giraffe.transform.eulerAngles.y, 3);
     }
 
-    [Fact]
-    public void AnimalRunsToThePausedTourCallsThereAndRoamsAgainAfterItGoesOn()
+    // Mission 1 of the jeep tour: a zebra 15 units up the ground that comes within 3 of the tour.
+    private static Animal_AI ApproachingZebra()
     {
         PlayerPrefs.SetInt("Mod", 1);
         PlayerPrefs.SetInt("Mission", 1);
         Scenes.Ground();
-        waypoint_player player = StandingPlayer("Player", Scenes.At(0f, 0f));
         GameObject zebra = Scenes.Animal("ZEBRA", Scenes.At(0f, 15f), 0f);
         Animal_AI roam = Scenes.Roam(zebra, 1f, 0f);
         Scenes.Approach(zebra, 20f, 3f, 6f);
+        return roam;
+    }
+
+    [Fact]
+    public void AnimalRunsToThePausedTourCallsThereAndRoamsAgainAfterItGoesOn()
+    {
+        Animal_AI roam = ApproachingZebra();
+        GameObject zebra = roam.gameObject;
+        waypoint_player player = StandingPlayer("Player", Scenes.At(0f, 0f));
         player.gameObject.SendMessage("pause");
         Host.Run(9.5f);
         Assert.False(roam.enabled);
@@ -169,12 +177,8 @@ public class TourTests : SceneTest
     [Fact]
     public void AnimalFindsAPlayerThatComesAfterItStarts()
     {
-        PlayerPrefs.SetInt("Mod", 1);
-        PlayerPrefs.SetInt("Mission", 1);
-        Scenes.Ground();
-        GameObject zebra = Scenes.Animal("ZEBRA", Scenes.At(0f, 15f), 0f);
-        Animal_AI roam = Scenes.Roam(zebra, 1f, 0f);
-        Scenes.Approach(zebra, 20f, 3f, 6f);
+        Animal_AI roam = ApproachingZebra();
+        GameObject zebra = roam.gameObject;
         Host.Run(1f);
         StandingPlayer("Player", Scenes.At(0f, 0f)).gameObject.SendMessage("pause");
         Host.Run(9.5f);
@@ -185,13 +189,9 @@ public class TourTests : SceneTest
     [Fact]
     public void AnimalWaitsForThePausedTourOnlyInMissionOne()
     {
-        PlayerPrefs.SetInt("Mod", 1);
-        PlayerPrefs.SetInt("Mission", 1);
-        Scenes.Ground();
+        Animal_AI roam = ApproachingZebra();
+        GameObject zebra = roam.gameObject;
         StandingPlayer("Player", Scenes.At(0f, 0f));
-        GameObject zebra = Scenes.Animal("ZEBRA", Scenes.At(0f, 15f), 0f);
-        Animal_AI roam = Scenes.Roam(zebra, 1f, 0f);
-        Scenes.Approach(zebra, 20f, 3f, 6f);
         Host.Run(9.5f);
         Assert.True(roam.enabled);
         Assert.Equal(15f, zebra.transform.position.z);
