@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Makes an animal leave roaming, run to the player over the terrain, stop within stay_Dist, and

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 [Serializable]
 public class Controller : MonoBehaviour
 {
@@ -54,7 +52,7 @@ public class Controller : MonoBehaviour
         this.point_.transform.position = hit.point;
         // A distance of 0 means nothing was hit. The dwell timer is then left as it was, not
         // reset.
-        if (!RuntimeServices.EqualityOperator((object)hit, (object)null) && (double)hit.distance != 0.0)
+        if (hit.distance != 0f)
         {
             print((object)(string.Empty + ((UnityEngine.Object)((Component)hit.collider).gameObject).name));
             // The reticle is visible only over objects whose name contains "_Menu".
@@ -128,7 +126,7 @@ public class Controller : MonoBehaviour
     }
     public static void AutoResize(int screenWidth, int screenHeight)
     {
-        Vector2 vector2 = new Vector2((float)Screen.width / UnityBuiltins.parseFloat(screenWidth), (float)Screen.height / UnityBuiltins.parseFloat(screenHeight));
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector2.x, vector2.y, 1f));
+        Vector2 scale = new Vector2((float)Screen.width / screenWidth, (float)Screen.height / screenHeight);
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1f));
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityScript.Lang;
 [Serializable]
 public class MainUI : MonoBehaviour
 {
@@ -90,8 +89,8 @@ public class MainUI : MonoBehaviour
     /// </summary>
     public static void AutoResize(int screenWidth, int screenHeight)
     {
-        Vector2 vector2 = new Vector2((float)Screen.width / UnityBuiltins.parseFloat(screenWidth), (float)Screen.height / UnityBuiltins.parseFloat(screenHeight));
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector2.x, vector2.y, 1f));
+        Vector2 scale = new Vector2((float)Screen.width / screenWidth, (float)Screen.height / screenHeight);
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1f));
     }
 
     public virtual void playbtnftn()
