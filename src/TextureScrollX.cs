@@ -11,10 +11,8 @@ public class TextureScrollX : MonoBehaviour
     public void Update()
     {
         // Per-frame step, so speed follows frame rate: 0.005 at 60 fps is 0.3 offset per second.
-        var num = base.GetComponent<Renderer>().material.mainTextureOffset.x + 0.005f;
         var mainTextureOffset = base.GetComponent<Renderer>().material.mainTextureOffset;
-        float num2 = mainTextureOffset.x = num;
-        var mainTextureOffset2 = mainTextureOffset;
-        base.GetComponent<Renderer>().material.mainTextureOffset = mainTextureOffset2;
+        mainTextureOffset.x += 0.005f;
+        base.GetComponent<Renderer>().material.mainTextureOffset = mainTextureOffset;
     }
 }
