@@ -62,9 +62,6 @@ public class AI_CheckPoint : MonoBehaviour
                 this.paused = this.waypoint.paused;
             }
             float distance = Vector3.Distance(this.gameObject.transform.position, this.player.transform.position);
-            Vector3 position;
-            float groundHeight;
-            Vector3 followPosition;
             if (PlayerPrefs.GetInt("Mission") == 1)
             {
                 if (!(distance > this.range) && this.paused && this.can_follow)
@@ -96,18 +93,16 @@ public class AI_CheckPoint : MonoBehaviour
                         this.gameObject.transform.LookAt(this.player.transform.position);
                         // Moves speed * deltaTime units per frame along the facing direction. For
                         // example, speed 6 at 60 frames per second is 0.1 units per frame.
-                        this.gameObject.transform.position = this.gameObject.transform.position + ((Component)this).transform.forward * Time.deltaTime * this.speed;
+                        this.gameObject.transform.position = this.gameObject.transform.position + this.transform.forward * Time.deltaTime * this.speed;
                         // LookAt aims at the player's full position and can tilt forward, so y is
                         // overwritten with the terrain sample. SampleHeight is measured from the
                         // terrain's own origin, so this matches world height only when the terrain
                         // sits at y 0.
-                        groundHeight = Terrain.activeTerrain.SampleHeight(((Component)this).transform.position);
-                        position = this.gameObject.transform.position;
-                        float newHeight;
-                        position.y = newHeight = groundHeight;
-                        Vector3 newPosition;
-                        this.gameObject.transform.position = newPosition = position;
-                        if (((Transform)((Component)this).transform).name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
+                        float groundHeight = Terrain.activeTerrain.SampleHeight(this.transform.position);
+                        Vector3 position = this.gameObject.transform.position;
+                        position.y = groundHeight;
+                        this.gameObject.transform.position = position;
+                        if (this.transform.name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
                         {
                             if (!this.myaudio.isPlaying && !this.playOnce)
                             {
@@ -122,7 +117,7 @@ public class AI_CheckPoint : MonoBehaviour
                         {
                             // Stops the running call for these animals before the arrival call is
                             // checked below.
-                            if (((Transform)((Component)this).transform).name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
+                            if (this.transform.name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
                             {
                                 this.myaudio.Stop();
                             }
@@ -197,14 +192,12 @@ public class AI_CheckPoint : MonoBehaviour
                             }
                         }
                         this.gameObject.transform.LookAt(this.player.transform.position);
-                        this.gameObject.transform.position = this.gameObject.transform.position + ((Component)this).transform.forward * Time.deltaTime * this.speed;
-                        groundHeight = Terrain.activeTerrain.SampleHeight(((Component)this).transform.position);
-                        followPosition = this.gameObject.transform.position;
-                        float followHeight;
-                        followPosition.y = followHeight = groundHeight;
-                        Vector3 followNewPosition;
-                        this.gameObject.transform.position = followNewPosition = followPosition;
-                        if (((Transform)((Component)this).transform).name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
+                        this.gameObject.transform.position = this.gameObject.transform.position + this.transform.forward * Time.deltaTime * this.speed;
+                        float groundHeight = Terrain.activeTerrain.SampleHeight(this.transform.position);
+                        Vector3 position = this.gameObject.transform.position;
+                        position.y = groundHeight;
+                        this.gameObject.transform.position = position;
+                        if (this.transform.name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
                         {
                             if (!this.myaudio.isPlaying && !this.playOnce)
                             {
@@ -217,7 +210,7 @@ public class AI_CheckPoint : MonoBehaviour
                     {
                         if (!(distance > this.stay_Dist))
                         {
-                            if (((Transform)((Component)this).transform).name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
+                            if (this.transform.name.Contains("STAG") || this.gameObject.name.Contains("Gazelle"))
                             {
                                 this.myaudio.Stop();
                             }
@@ -295,17 +288,13 @@ public class AI_CheckPoint : MonoBehaviour
         }
     }
 
-    public virtual void Main()
-    {
-    }
-
     public AI_CheckPoint()
     {
         this.once = false;
         this.time = 0f;
         this.playOnce = false;
-        this.myaudio = (AudioSource)((object)null);
-        this.myanim = (Animation)((object)null);
+        this.myaudio = null;
+        this.myanim = null;
     }
 
     public waypoint_player waypoint;
