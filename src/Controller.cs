@@ -43,20 +43,18 @@ public class Controller : MonoBehaviour
 
     public virtual bool ChkWall()
     {
-        RaycastHit hit;
-        hit = new RaycastHit();
-        LayerMask mask = this.mask;
+        RaycastHit hit = new RaycastHit();
         // Gaze ray from this object forward, up to 1000 units, against mask only. With no hit,
         // hit.point is the zero vector, so the reticle moves there.
-        Physics.Raycast(this.gameObject.transform.position, this.gameObject.transform.TransformDirection(Vector3.forward), out hit, 1000f, (int)mask);
+        Physics.Raycast(this.gameObject.transform.position, this.gameObject.transform.TransformDirection(Vector3.forward), out hit, 1000f, (int)this.mask);
         this.point_.transform.position = hit.point;
         // A distance of 0 means nothing was hit. The dwell timer is then left as it was, not
         // reset.
         if (hit.distance != 0f)
         {
-            print((object)(string.Empty + ((UnityEngine.Object)((Component)hit.collider).gameObject).name));
+            print(hit.collider.gameObject.name);
             // The reticle is visible only over objects whose name contains "_Menu".
-            if (((UnityEngine.Object)((Component)hit.collider).gameObject).name.Contains("_Menu"))
+            if (hit.collider.gameObject.name.Contains("_Menu"))
             {
                 if (!this.point_.active)
                     this.point_.SetActive(true);
@@ -65,7 +63,7 @@ public class Controller : MonoBehaviour
                 this.point_.SetActive(false);
             // Gazing at a button for 2 seconds loads scene 1. The reticle spins 200 degrees per
             // second as a progress cue. Jeep sets Mod 1.
-            if (((UnityEngine.Object)((Component)hit.collider).gameObject).name.Equals("Jeep_tour_Menu"))
+            if (hit.collider.gameObject.name.Equals("Jeep_tour_Menu"))
             {
                 this.point_.transform.Rotate(0.0f, 0.0f, Time.deltaTime * -200f);
                 if ((double)this.button_timer < 2.0)
@@ -88,7 +86,7 @@ public class Controller : MonoBehaviour
                     Application.LoadLevel(1);
                 }
             }
-            else if (((UnityEngine.Object)((Component)hit.collider).gameObject).name.Equals("Walk_tour_Menu"))
+            else if (hit.collider.gameObject.name.Equals("Walk_tour_Menu"))
             {
                 this.point_.transform.Rotate(0.0f, 0.0f, Time.deltaTime * -200f);
                 if ((double)this.button_timer < 2.0)
