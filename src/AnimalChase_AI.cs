@@ -16,9 +16,9 @@ public class AnimalChase_AI : MonoBehaviour
     {
         // Fires once. When the player comes within dist_max, waypoint2 starts and this script
         // disables itself.
-        if ((double)Vector3.Distance(((Component)this).gameObject.transform.position, this.player_.transform.position) >= (double)this.dist_max)
+        if (Vector3.Distance(this.gameObject.transform.position, this.player_.transform.position) >= this.dist_max)
             return;
-        ((Behaviour)this.script).enabled = true;
-        ((Behaviour)this).enabled = false;
+        this.script.enabled = true;
+        this.enabled = false;
     }
 }

@@ -15,10 +15,6 @@ public class CheckPoint : MonoBehaviour
     public GameObject giraffeaudio;
     public bool enableBool;
 
-    static CheckPoint()
-    {
-    }
-
     /// <summary>
     /// Mod 0 disables this script and Mod 1 enables it. The shared pause flag resets on every
     /// checkpoint start.
@@ -49,7 +45,7 @@ public class CheckPoint : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(bool)(UnityEngine.Object)this.player)
+        if (!this.player)
         {
             this.player = GameObject.FindWithTag("Player");
         }
@@ -57,9 +53,9 @@ public class CheckPoint : MonoBehaviour
         {
             // The info text for animal_num is sent every frame while the player is within 5 units
             // and moving is true.
-            if ((double)Vector3.Distance(((Component)this).gameObject.transform.position, this.player.transform.position) > 5.0 || !this.moving)
+            if (Vector3.Distance(this.gameObject.transform.position, this.player.transform.position) > 5.0 || !this.moving)
                 return;
-            this.canvas.SendMessage("active_text", (object)this.animal_num);
+            this.canvas.SendMessage("active_text", this.animal_num);
             if (PlayerPrefs.GetInt("Mission") != 1)
                 return;
             // Pausing only happens in Mission 1. Clearing moving stops a second pause until
@@ -87,7 +83,7 @@ public class CheckPoint : MonoBehaviour
     {
         // Only the landrover collider triggers sounds. Animal 8 plays the giraffe sound after a
         // 6-second delay, 12 plays the sheep sound and 11 plays the boar sound.
-        if (!((UnityEngine.Object)((Component)col).gameObject).name.Contains("landrover_01_veh_env2"))
+        if (!col.gameObject.name.Contains("landrover_01_veh_env2"))
             return;
         if (this.animal_num == 8)
             this.Invoke("playsound", 6f);

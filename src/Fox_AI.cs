@@ -71,7 +71,7 @@ public virtual void Start (){
 
 	public  IEnumerator jump (){
 		 gameObject.transform.LookAt ( jump_position );
-		 gameObject.transform.position = ( ( Transform) jump_position.transform).position;
+		 gameObject.transform.position = jump_position.position;
 		 anim_["jump"].speed = 0.25f;
 		 anim_.CrossFade ( "jump", 1 );
 		yield return  new WaitForSeconds(0.4f);
@@ -80,7 +80,7 @@ public virtual void Start (){
 	}
 	public  IEnumerator howl (){
 
-		 gameObject.transform.position = ( ( Transform) howl_position.transform).position;
+		 gameObject.transform.position = howl_position.position;
 		 gameObject.transform.LookAt ( player.transform.position );
 		 anim_["howl1"].speed = .45f;
 		 anim_.CrossFade ( "howl1", 1 );
