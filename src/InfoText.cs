@@ -11,7 +11,7 @@ public class InfoText : MonoBehaviour
         // Shows the info for num and hides the others.
         for (int i = 0; i < this.info.Length; i++)
         {
-            if ((bool)(UnityEngine.Object)this.info[i])
+            if (this.info[i])
                 this.info[i].SetActive(i == num);
         }
     }

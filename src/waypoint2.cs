@@ -15,7 +15,7 @@ public class waypoint2 : MonoBehaviour
             return;
         Transform target = this.waypoints[this.current];
         float step = Time.deltaTime * this.speed;
-        if ((double)Vector3.Distance(this.transform.position, target.position) <= (double)step)
+        if (Vector3.Distance(this.transform.position, target.position) <= step)
         {
             this.transform.position = target.position;
             this.current++;
